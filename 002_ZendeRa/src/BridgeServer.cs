@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Drawing.Printing;
 using System.Drawing;
 using System.Security.Cryptography;
+using Localization;
 
 namespace ZendeRa;
 
@@ -20,7 +21,7 @@ public sealed class BridgeServer : IDisposable
         _folder = folder;
         _port = port;
         _accessKey = accessKey;
-        _listener = new TcpListener(IPAddress.Loopback, _port);
+        _listener = new TcpListener(IPAddress.Any, _port);
     }
 
     public async Task RunAsync(CancellationToken token)
@@ -40,7 +41,7 @@ public sealed class BridgeServer : IDisposable
     {
         using var _ = client;
         try {
-            using var stream = client.GetStream();
+            var stream = client.GetStream();
             using var reader = new StreamReader(stream, Encoding.UTF8, false, 8192, leaveOpen: true);
             string? line = await reader.ReadLineAsync(token);
             if (string.IsNullOrWhiteSpace(line)) return;
@@ -74,29 +75,31 @@ public sealed class BridgeServer : IDisposable
             string[] requestParts = line.Split(' ');
             string method = requestParts.Length > 0 ? requestParts[0] : "GET";
             string target = requestParts.Length > 1 ? requestParts[1] : "/";
-            var uri = new Uri("http://localhost" + target);
+            // ReportWindow's routes begin with the port.
+            string route = ":" + _port + target;
             object payload;
-            if (uri.AbsolutePath.Equals("/api/health", StringComparison.OrdinalIgnoreCase)) {
+            if (route.Equals(StringTable.GetString193(), StringComparison.OrdinalIgnoreCase)) {
                 payload = new Dictionary<string, object?> {
                     ["ok"] = true, ["service"] = "示例诊所检验报告 Windows 打印桥", ["folder"] = _folder, ["port"] = _port
                 };
             }
-            else if (uri.AbsolutePath.Equals("/api/reports", StringComparison.OrdinalIgnoreCase)) {
-                string key = GetQuery(uri, "key");
+            else if (route.StartsWith(StringTable.GetString165(), StringComparison.OrdinalIgnoreCase)) {
+                string key = Uri.UnescapeDataString(route[StringTable.GetString165().Length..]);
                 var reports = BridgeData.ReadRecords(_folder).Where(r => string.IsNullOrWhiteSpace(key) ||
                     r.Customer.Contains(key, StringComparison.OrdinalIgnoreCase) ||
                     r.FormNo.Contains(key, StringComparison.OrdinalIgnoreCase)).Take(500).ToList();
                 payload = reports;
             }
-            else if (uri.AbsolutePath.Equals("/api/report", StringComparison.OrdinalIgnoreCase)) {
-                var detail = BridgeData.ReadDetail(_folder, GetQuery(uri, "index"), GetQuery(uri, "formNo"));
+            else if (route.StartsWith(StringTable.GetString175(), StringComparison.OrdinalIgnoreCase)) {
+                string[] query = route[StringTable.GetString175().Length..].Split(StringTable.GetString176(), 2);
+                var detail = BridgeData.ReadDetail(_folder, Uri.UnescapeDataString(query[0]), query.Length > 1 ? Uri.UnescapeDataString(query[1]) : "");
                 payload = detail ?? (object)new Dictionary<string, object?> { ["error"] = "报告不存在。" };
             }
-            else if (uri.AbsolutePath.Equals("/api/printers", StringComparison.OrdinalIgnoreCase)) {
+            else if (route.Equals(StringTable.GetString167(), StringComparison.OrdinalIgnoreCase)) {
                 if (!Authorized(headers, _accessKey)) payload = new Dictionary<string, object?> { ["ok"] = false, ["error"] = "打印访问密钥不正确。" };
                 else payload = new Dictionary<string, object?> { ["ok"] = true, ["printers"] = PrinterSettings.InstalledPrinters.Cast<string>().OrderBy(x => x).ToArray() };
             }
-            else if (uri.AbsolutePath.Equals("/api/print", StringComparison.OrdinalIgnoreCase) && method.Equals("POST", StringComparison.OrdinalIgnoreCase)) {
+            else if (route.Equals(StringTable.GetString186(), StringComparison.OrdinalIgnoreCase) && method.Equals("POST", StringComparison.OrdinalIgnoreCase)) {
                 if (!Authorized(headers, _accessKey)) payload = new Dictionary<string, object?> { ["ok"] = false, ["error"] = "打印访问密钥不正确。" };
                 else { Print(body); payload = new Dictionary<string, object?> { ["ok"] = true, ["message"] = "已发送到 Windows 打印队列。" }; }
             }
@@ -121,15 +124,15 @@ public sealed class BridgeServer : IDisposable
     {
         using var payloadDoc = JsonDocument.Parse(json);
         var root = payloadDoc.RootElement;
-        byte[] pdf = Convert.FromBase64String(root.GetProperty("pdfBase64").GetString() ?? throw new InvalidOperationException("打印数据无效。"));
-        string? printer = root.TryGetProperty("printer", out var p) ? p.GetString() : null;
-        double width = root.TryGetProperty("width", out var w) ? w.GetDouble() : 210;
-        double height = root.TryGetProperty("height", out var h) ? h.GetDouble() : 297;
-        double margin = root.TryGetProperty("margin", out var m) ? m.GetDouble() : 20;
+        byte[] pdf = Convert.FromBase64String(root.GetProperty(StringTable.GetString184()).GetString() ?? throw new InvalidOperationException("打印数据无效。"));
+        string? printer = root.TryGetProperty(StringTable.GetString180(), out var p) ? p.GetString() : null;
+        double width = root.TryGetProperty(StringTable.GetString181(), out var w) ? w.GetDouble() : 210;
+        double height = root.TryGetProperty(StringTable.GetString182(), out var h) ? h.GetDouble() : 297;
+        double margin = root.TryGetProperty(StringTable.GetString183(), out var m) ? m.GetDouble() : 20;
         using var ms = new MemoryStream(pdf);
         using Image img = Image.FromStream(ms);
         using var doc = new PrintDocument { PrintController = new StandardPrintController() };
-        if (!string.IsNullOrWhiteSpace(printer) && !printer.Equals("默认打印机", StringComparison.OrdinalIgnoreCase)) { doc.PrinterSettings.PrinterName = printer; if (!doc.PrinterSettings.IsValid) throw new InvalidOperationException("指定打印机不可用。"); }
+        if (!string.IsNullOrWhiteSpace(printer) && !printer.Equals(StringTable.GetString139(), StringComparison.OrdinalIgnoreCase)) { doc.PrinterSettings.PrinterName = printer; if (!doc.PrinterSettings.IsValid) throw new InvalidOperationException("指定打印机不可用。"); }
         doc.DefaultPageSettings.Landscape = false;
         doc.DefaultPageSettings.PaperSize = new PaperSize("FTM-A4", ToHundredths(width), ToHundredths(height));
         doc.PrintPage += (_, e) => {
@@ -150,17 +153,9 @@ public sealed class BridgeServer : IDisposable
 
     private static bool Authorized(Dictionary<string, string> headers, string key)
     {
-        if (!headers.TryGetValue("X-Printer-Key", out string? actual)) return false;
+        if (!headers.TryGetValue(StringTable.GetString168(), out string? actual)) return false;
         byte[] a = Encoding.UTF8.GetBytes(actual), b = Encoding.UTF8.GetBytes(key);
         return a.Length == b.Length && CryptographicOperations.FixedTimeEquals(a, b);
-    }
-    private static string GetQuery(Uri uri, string name)
-    {
-        foreach (var item in uri.Query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries)) {
-            var parts = item.Split('=', 2);
-            if (Uri.UnescapeDataString(parts[0]).Equals(name, StringComparison.OrdinalIgnoreCase)) return parts.Length > 1 ? Uri.UnescapeDataString(parts[1].Replace('+', ' ')) : "";
-        }
-        return "";
     }
 
     public void Dispose() => _listener.Stop();

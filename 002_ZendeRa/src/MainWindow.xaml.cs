@@ -58,7 +58,7 @@ public partial class MainWindow : System.Windows.Window
     {
         var d = new Microsoft.Win32.OpenFolderDialog { Title = "Select your FileMaker folder", Multiselect = false };
         if (d.ShowDialog() != true) return;
-        if (!BridgeData.IsValidFolder(d.FolderName)) { System.Windows.MessageBox.Show("Bridge could not find a FileMaker databases file in that folder.", App.Resources.StringTable.GetString46()); return; }
+        if (!BridgeData.IsValidFolder(d.FolderName)) { System.Windows.MessageBox.Show("Bridge could not find a FileMaker databases file in that folder.", Localization.StringTable.GetString46()); return; }
         SetFolder(d.FolderName); Start();
     }
     void Toggle_Click(object s, RoutedEventArgs e) { if (server is null) Start(); else Stop(); }

@@ -1,14 +1,35 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.Json;
 using System.Windows.Controls;
+using Localization;
 
 namespace TunchReportApp
 {
     public static class OldWinFtmReader
     {
+        public static List<OldReportRecord> ReadRecords(string folder)
+        {
+            var records = new List<OldReportRecord>();
+            foreach (string file in Directory.GetFiles(folder, StringTable.GetString30()))
+            {
+                byte[] pack = File.ReadAllBytes(file);
+                // A 16-byte header, then 356-byte records; a partial trailing record is ignored.
+                // ASCII fields of 60 bytes: Customer at 0, Sample at 60, Weight at 120 and FormNo
+                // at 208. The date at 336 is left to ReadDate.
+                for (int i = 16; i + 356 <= pack.Length; i += 356)
+                {
+                    string Field(int offset) => Encoding.ASCII.GetString(pack, i + offset, 60).Trim('\0', ' ');
+                    string form = Field(208);
+                    if (form.Length > 0) records.Add(new OldReportRecord(form, Field(0), Field(60), Field(120), Path.GetFileName(file)));
+                }
+            }
+            return records;
+        }
+
         public static double[] ReadMeans(OldReportRecord record)
         {
             try

@@ -13,7 +13,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using App.Text;
+using Localization;
 
 namespace TunchReportApp
 {
@@ -23,10 +23,10 @@ namespace TunchReportApp
         /// Array order sets the grid layout: entry i goes to column pair i / 7 and row i % 7. Its
         /// 21 entries fill three pairs of seven rows.
         /// </summary>
-        static readonly string[] Names = { StringTable.Text51(), StringTable.Text52(), StringTable.Text55(), StringTable.Text53(), StringTable.Text54(), StringTable.Text102(), StringTable.Text104(), StringTable.Text106(), StringTable.Text108(), StringTable.Text110(), StringTable.Text112(), StringTable.Text114(), StringTable.Text116(), StringTable.Text118(), StringTable.Text120(), StringTable.Text122(), StringTable.Text124(), StringTable.Text126(), StringTable.Text128(), StringTable.Text130(), StringTable.Text132() };
-        string SettingsFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), StringTable.Text77(), StringTable.Text78(), StringTable.Text79());
+        static readonly string[] Names = { StringTable.GetString51(), StringTable.GetString52(), StringTable.GetString55(), StringTable.GetString53(), StringTable.GetString54(), StringTable.GetString102(), StringTable.GetString104(), StringTable.GetString106(), StringTable.GetString108(), StringTable.GetString110(), StringTable.GetString112(), StringTable.GetString114(), StringTable.GetString116(), StringTable.GetString118(), StringTable.GetString120(), StringTable.GetString122(), StringTable.GetString124(), StringTable.GetString126(), StringTable.GetString128(), StringTable.GetString130(), StringTable.GetString132() };
+        string SettingsFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), StringTable.GetString77(), StringTable.GetString78(), StringTable.GetString79());
         readonly Dictionary<string, TextBox> values = new(); bool updating; CancellationTokenSource ftmCancel = new();
-        TcpClient? ftmClient; string? exportHeader; string ftmHost = StringTable.Text80(); bool bridgeMode;
+        TcpClient? ftmClient; string? exportHeader; string ftmHost = StringTable.GetString80(); bool bridgeMode;
         /// <summary>
         /// This 30 s timeout applies to every bridge request.
         /// </summary>
@@ -34,6 +34,12 @@ namespace TunchReportApp
         public ReportWindow()
         {
             InitializeComponent();
+            // BuildMetals styles every metal box with this key.
+            Resources[StringTable.GetString81()] = new Style(typeof(TextBox));
+            // Item order is what LoadConnectionSettings selects by index: local, network, bridge.
+            foreach (var tag in new[] { StringTable.GetString84(), StringTable.GetString92(), StringTable.GetString85() }) ConnectionMode.Items.Add(new ComboBoxItem { Content = tag, Tag = tag });
+            foreach (var tag in new[] { StringTable.GetString84(), StringTable.GetString85() }) PrintDestination.Items.Add(new ComboBoxItem { Content = tag, Tag = tag });
+            ConnectionMode.SelectedIndex = 0; PrintDestination.SelectedIndex = 0;
             // Order matters. BuildMetals must fill the values map before NewReport writes into it.
             // Settings must be loaded before the loop starts, because WinFtmLoop reads ftmHost
             // before its first await.
@@ -58,10 +64,10 @@ namespace TunchReportApp
                 // input in column 3.
                 int col = i / 7, row = i % 7, visualColumn = col * 2;
                 var label = new Border { BorderBrush = Brushes.Gray, BorderThickness = new(.5), Padding = new(7), Child = new TextBlock { Text = Names[i], FontSize = 12, FontWeight = FontWeights.Normal, VerticalAlignment = VerticalAlignment.Center } };
-                var input = new TextBox { Text = StringTable.Text42(), FontSize = 12, FontWeight = FontWeights.Normal, Style = (Style)FindResource(StringTable.Text81()), Tag = Names[i] };
+                var input = new TextBox { Text = StringTable.GetString42(), FontSize = 12, FontWeight = FontWeights.Normal, Style = (Style)FindResource(StringTable.GetString81()), Tag = Names[i] };
                 input.TextChanged += MetalChanged;
                 // This box is computed by MetalChanged, so it is read-only.
-                if (Names[i] == StringTable.Text52()) { input.IsReadOnly = true; input.Background = Brushes.Transparent; }
+                if (Names[i] == StringTable.GetString52()) { input.IsReadOnly = true; input.Background = Brushes.Transparent; }
                 values[Names[i]] = input;
                 var inputBorder = new Border { BorderBrush = Brushes.Gray, BorderThickness = new(.5), Child = input };
                 Grid.SetRow(label, row); Grid.SetColumn(label, visualColumn);
@@ -77,15 +83,15 @@ namespace TunchReportApp
             updating = true;
             // Gold is capped at 100, and karat is gold × 0.24, so 75 gives 18.
             double other = Math.Min(100, N(Gold.Text));
-            Karat.Text = (other * .24).ToString(StringTable.Text41());
-            double total = values.Where(p => p.Key != StringTable.Text52()).Sum(p => N(p.Value.Text));
-            // The Text52 box absorbs whatever brings the total to 100 and never goes below 0. With
+            Karat.Text = (other * .24).ToString(StringTable.GetString41());
+            double total = values.Where(p => p.Key != StringTable.GetString52()).Sum(p => N(p.Value.Text));
+            // The GetString52 box absorbs whatever brings the total to 100 and never goes below 0. With
             // gold 75 and others 20 it shows 5. With others 30 it shows 0, the sum is 105 and the
             // total turns red.
             double remaining = Math.Max(0, 100 - other - total);
-            values[StringTable.Text52()].Text = remaining.ToString(StringTable.Text42());
+            values[StringTable.GetString52()].Text = remaining.ToString(StringTable.GetString42());
             double sum = other + total + remaining;
-            TotalText.Text = $"{StringTable.Text82()}{sum.ToString(StringTable.Text42())}{StringTable.Text83()}";
+            TotalText.Text = $"{StringTable.GetString82()}{sum.ToString(StringTable.GetString42())}{StringTable.GetString83()}";
             // The small tolerance absorbs floating-point rounding. A red total blocks printing in
             // Print_Click.
             TotalText.Foreground = sum > 100.0001 ? Brushes.Red : Brushes.Black;
@@ -102,28 +108,28 @@ namespace TunchReportApp
                     string host = ftmHost;
                     if (bridgeMode)
                     {
-                        SetConnection(false, $"{StringTable.Text192()}{host}{StringTable.Text91()}");
-                        _ = await bridgeClient.GetStringAsync($"{StringTable.Text164()}{host}{StringTable.Text193()}", ftmCancel.Token);
-                        SetConnection(true, $"{StringTable.Text194()}{host}");
+                        SetConnection(false, $"{StringTable.GetString192()}{host}{StringTable.GetString91()}");
+                        _ = await bridgeClient.GetStringAsync($"{StringTable.GetString164()}{host}{StringTable.GetString193()}", ftmCancel.Token);
+                        SetConnection(true, $"{StringTable.GetString194()}{host}");
                         await Task.Delay(3000, ftmCancel.Token);
                         continue;
                     }
-                    SetConnection(false, $"{StringTable.Text90()}{host}{StringTable.Text91()}");
+                    SetConnection(false, $"{StringTable.GetString90()}{host}{StringTable.GetString91()}");
                     // The analyser connection always uses port 2500.
                     ftmClient = new TcpClient(); await ftmClient.ConnectAsync(host, 2500, ftmCancel.Token);
-                    SetConnection(true, $"{StringTable.Text195()}{host}");
+                    SetConnection(true, $"{StringTable.GetString195()}{host}");
                     // pending carries a partial line from one read to the next.
-                    using var stream = ftmClient.GetStream(); var buffer = new byte[8192]; var pending = StringTable.Text93();
+                    using var stream = ftmClient.GetStream(); var buffer = new byte[8192]; var pending = StringTable.GetString93();
                     // Switching to bridge mode ends this read loop at the next chunk, and the
                     // outer loop then takes the bridge branch.
                     while (!ftmCancel.IsCancellationRequested && ftmClient.Connected && !bridgeMode)
                     {
                         int read = await stream.ReadAsync(buffer, ftmCancel.Token); if (read == 0) break;
                         pending += System.Text.Encoding.Default.GetString(buffer, 0, read);
-                        var lines = pending.Replace(StringTable.Text196(), StringTable.Text197()).Split('\n', StringSplitOptions.RemoveEmptyEntries);
+                        var lines = pending.Replace(StringTable.GetString196(), StringTable.GetString197()).Split('\n', StringSplitOptions.RemoveEmptyEntries);
                         // RemoveEmptyEntries never yields an empty last element, so lines[^1] is
                         // always the real partial fragment.
-                        pending = pending.EndsWith('\n') || pending.EndsWith('\r') ? StringTable.Text93() : lines.Length > 0 ? lines[^1] : pending;
+                        pending = pending.EndsWith('\n') || pending.EndsWith('\r') ? StringTable.GetString93() : lines.Length > 0 ? lines[^1] : pending;
                         // A trailing fragment with no line break stays in pending and is skipped
                         // here until a later read completes it. For example, "a\nb" processes "a"
                         // and keeps "b". A chunk ending in a line break processes every line and
@@ -132,7 +138,7 @@ namespace TunchReportApp
                     }
                 }
                 catch (OperationCanceledException) { break; }
-                catch (Exception ex) { SetConnection(false, bridgeMode ? $"{StringTable.Text199()}{ex.Message}" : $"{StringTable.Text198()}{ex.Message}"); }
+                catch (Exception ex) { SetConnection(false, bridgeMode ? $"{StringTable.GetString199()}{ex.Message}" : $"{StringTable.GetString198()}{ex.Message}"); }
                 finally { ftmClient?.Dispose(); }
                 // A cancellation during the wait also ends the loop.
                 try { await Task.Delay(3000, ftmCancel.Token); } catch { break; }
@@ -143,29 +149,29 @@ namespace TunchReportApp
             // Changes before the window is loaded are ignored; LoadConnectionSettings applies the
             // saved mode itself.
             if (!IsLoaded) return;
-            string mode = (ConnectionMode.SelectedItem as ComboBoxItem)?.Tag?.ToString() ?? StringTable.Text84();
-            bridgeMode = mode == StringTable.Text85();
-            FtmIpAddress.IsEnabled = mode != StringTable.Text84();
+            string mode = (ConnectionMode.SelectedItem as ComboBoxItem)?.Tag?.ToString() ?? StringTable.GetString84();
+            bridgeMode = mode == StringTable.GetString85();
+            FtmIpAddress.IsEnabled = mode != StringTable.GetString84();
             BridgeAccessKey.IsEnabled = bridgeMode;
-            PortLabel.Text = bridgeMode ? StringTable.Text87() : StringTable.Text86();
-            // Local mode always pins the host to Text80.
-            if (mode == StringTable.Text84()) FtmIpAddress.Text = StringTable.Text80();
+            PortLabel.Text = bridgeMode ? StringTable.GetString87() : StringTable.GetString86();
+            // Local mode always pins the host to GetString80.
+            if (mode == StringTable.GetString84()) FtmIpAddress.Text = StringTable.GetString80();
         }
         void Reconnect_Click(object sender, RoutedEventArgs e)
         {
-            string mode = (ConnectionMode.SelectedItem as ComboBoxItem)?.Tag?.ToString() ?? StringTable.Text84();
-            bridgeMode = mode == StringTable.Text85();
+            string mode = (ConnectionMode.SelectedItem as ComboBoxItem)?.Tag?.ToString() ?? StringTable.GetString84();
+            bridgeMode = mode == StringTable.GetString85();
             // A typed address takes effect only here, not when the mode combo changes.
-            string host = mode == StringTable.Text84() ? StringTable.Text80() : FtmIpAddress.Text.Trim();
-            if (string.IsNullOrWhiteSpace(host)) { MessageBox.Show(StringTable.Text88(), StringTable.Text89()); return; }
+            string host = mode == StringTable.GetString84() ? StringTable.GetString80() : FtmIpAddress.Text.Trim();
+            if (string.IsNullOrWhiteSpace(host)) { MessageBox.Show(StringTable.GetString88(), StringTable.GetString89()); return; }
             ftmHost = host;
             SaveConnectionSettings(mode, host, BridgeAccessKey.Text.Trim());
-            PortLabel.Text = bridgeMode ? StringTable.Text87() : StringTable.Text86();
-            SetConnection(false, $"{StringTable.Text90()}{ftmHost}{StringTable.Text91()}");
+            PortLabel.Text = bridgeMode ? StringTable.GetString87() : StringTable.GetString86();
+            SetConnection(false, $"{StringTable.GetString90()}{ftmHost}{StringTable.GetString91()}");
             // Disposing the client makes the pending read fail. The loop then reconnects to the
             // new ftmHost after its 3 s delay.
             ftmClient?.Dispose();
-            if ((PrintDestination.SelectedItem as ComboBoxItem)?.Tag?.ToString() == StringTable.Text85()) _ = LoadBridgePrinters();
+            if ((PrintDestination.SelectedItem as ComboBoxItem)?.Tag?.ToString() == StringTable.GetString85()) _ = LoadBridgePrinters();
         }
         void LoadConnectionSettings()
         {
@@ -178,14 +184,14 @@ namespace TunchReportApp
                 if (parts.Length < 2) return;
                 string mode = parts[0];
                 // Indexes 0, 1 and 2 must match the item order of ConnectionMode.
-                ConnectionMode.SelectedIndex = mode == StringTable.Text85() ? 2 : mode == StringTable.Text92() ? 1 : 0;
-                bridgeMode = mode == StringTable.Text85();
-                FtmIpAddress.IsEnabled = mode != StringTable.Text84();
+                ConnectionMode.SelectedIndex = mode == StringTable.GetString85() ? 2 : mode == StringTable.GetString92() ? 1 : 0;
+                bridgeMode = mode == StringTable.GetString85();
+                FtmIpAddress.IsEnabled = mode != StringTable.GetString84();
                 BridgeAccessKey.IsEnabled = bridgeMode;
-                FtmIpAddress.Text = mode == StringTable.Text84() ? StringTable.Text80() : parts[1];
-                BridgeAccessKey.Text = parts.Length > 2 ? parts[2] : StringTable.Text93();
+                FtmIpAddress.Text = mode == StringTable.GetString84() ? StringTable.GetString80() : parts[1];
+                BridgeAccessKey.Text = parts.Length > 2 ? parts[2] : StringTable.GetString93();
                 ftmHost = FtmIpAddress.Text;
-                PortLabel.Text = bridgeMode ? StringTable.Text87() : StringTable.Text86();
+                PortLabel.Text = bridgeMode ? StringTable.GetString87() : StringTable.GetString86();
             }
             catch { }
         }
@@ -195,7 +201,7 @@ namespace TunchReportApp
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile)!);
                 // The separator here must stay the character LoadConnectionSettings splits on.
-                File.WriteAllText(SettingsFile, $"{mode}{StringTable.Text6()}{address}{StringTable.Text6()}{accessKey}");
+                File.WriteAllText(SettingsFile, $"{mode}{StringTable.GetString6()}{address}{StringTable.GetString6()}{accessKey}");
             }
             catch { }
         }
@@ -210,7 +216,7 @@ namespace TunchReportApp
             if (parts.Length < 5) return;
             // A line holding a header marker is stored as the column header, not applied. Each
             // following data row is matched against it by position.
-            if (parts.Any(p => p.Equals(StringTable.Text160(), StringComparison.OrdinalIgnoreCase)) || parts.Any(p => p.StartsWith(StringTable.Text161(), StringComparison.OrdinalIgnoreCase))) { exportHeader = line; return; }
+            if (parts.Any(p => p.Equals(StringTable.GetString160(), StringComparison.OrdinalIgnoreCase)) || parts.Any(p => p.StartsWith(StringTable.GetString161(), StringComparison.OrdinalIgnoreCase))) { exportHeader = line; return; }
             if (exportHeader == null) return;
             // Rows whose field count differs from the header are dropped. A row that arrives
             // before any header is dropped too.
@@ -223,21 +229,21 @@ namespace TunchReportApp
         void ApplyFtmResult((string Field, string Value)[] result)
         {
             updating = true;
-            var map = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { [StringTable.Text94()] = StringTable.Text95(), [StringTable.Text96()] = StringTable.Text51(), [StringTable.Text97()] = StringTable.Text52(), [StringTable.Text98()] = StringTable.Text55(), [StringTable.Text99()] = StringTable.Text53(), [StringTable.Text100()] = StringTable.Text54(), [StringTable.Text101()] = StringTable.Text102(), [StringTable.Text103()] = StringTable.Text104(), [StringTable.Text105()] = StringTable.Text106(), [StringTable.Text107()] = StringTable.Text108(), [StringTable.Text109()] = StringTable.Text110(), [StringTable.Text111()] = StringTable.Text112(), [StringTable.Text113()] = StringTable.Text114(), [StringTable.Text115()] = StringTable.Text116(), [StringTable.Text117()] = StringTable.Text118(), [StringTable.Text119()] = StringTable.Text120(), [StringTable.Text121()] = StringTable.Text122(), [StringTable.Text123()] = StringTable.Text124(), [StringTable.Text125()] = StringTable.Text126(), [StringTable.Text127()] = StringTable.Text128(), [StringTable.Text129()] = StringTable.Text130(), [StringTable.Text131()] = StringTable.Text132() };
+            var map = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { [StringTable.GetString94()] = StringTable.GetString95(), [StringTable.GetString96()] = StringTable.GetString51(), [StringTable.GetString97()] = StringTable.GetString52(), [StringTable.GetString98()] = StringTable.GetString55(), [StringTable.GetString99()] = StringTable.GetString53(), [StringTable.GetString100()] = StringTable.GetString54(), [StringTable.GetString101()] = StringTable.GetString102(), [StringTable.GetString103()] = StringTable.GetString104(), [StringTable.GetString105()] = StringTable.GetString106(), [StringTable.GetString107()] = StringTable.GetString108(), [StringTable.GetString109()] = StringTable.GetString110(), [StringTable.GetString111()] = StringTable.GetString112(), [StringTable.GetString113()] = StringTable.GetString114(), [StringTable.GetString115()] = StringTable.GetString116(), [StringTable.GetString117()] = StringTable.GetString118(), [StringTable.GetString119()] = StringTable.GetString120(), [StringTable.GetString121()] = StringTable.GetString122(), [StringTable.GetString123()] = StringTable.GetString124(), [StringTable.GetString125()] = StringTable.GetString126(), [StringTable.GetString127()] = StringTable.GetString128(), [StringTable.GetString129()] = StringTable.GetString130(), [StringTable.GetString131()] = StringTable.GetString132() };
             // The first four columns are not metal fields. This matches the five-field minimum in
             // ProcessExportLine.
             for (int i = 4; i < result.Length; i++)
             {
-                // Field names are upper-cased and stripped of Text83 before mapping. A name that
-                // maps to Text95 goes to the Gold box, and unknown names are ignored.
-                string key = result[i].Field.Trim().ToUpperInvariant().Replace(StringTable.Text83(), StringTable.Text93()); if (map.TryGetValue(key, out var mapped)) key = mapped;
-                if (key == StringTable.Text95()) Gold.Text = N(result[i].Value).ToString(StringTable.Text42()); else if (values.TryGetValue(key, out var box)) box.Text = N(result[i].Value).ToString(StringTable.Text42());
+                // Field names are upper-cased and stripped of GetString83 before mapping. A name that
+                // maps to GetString95 goes to the Gold box, and unknown names are ignored.
+                string key = result[i].Field.Trim().ToUpperInvariant().Replace(StringTable.GetString83(), StringTable.GetString93()); if (map.TryGetValue(key, out var mapped)) key = mapped;
+                if (key == StringTable.GetString95()) Gold.Text = N(result[i].Value).ToString(StringTable.GetString42()); else if (values.TryGetValue(key, out var box)) box.Text = N(result[i].Value).ToString(StringTable.GetString42());
             }
-            string date = result.FirstOrDefault(x => x.Field.Equals(StringTable.Text162(), StringComparison.OrdinalIgnoreCase)).Value, time = result.FirstOrDefault(x => x.Field.Equals(StringTable.Text163(), StringComparison.OrdinalIgnoreCase)).Value;
+            string date = result.FirstOrDefault(x => x.Field.Equals(StringTable.GetString162(), StringComparison.OrdinalIgnoreCase)).Value, time = result.FirstOrDefault(x => x.Field.Equals(StringTable.GetString163(), StringComparison.OrdinalIgnoreCase)).Value;
             if (!string.IsNullOrWhiteSpace(date)) ReportDate.Text = date; if (!string.IsNullOrWhiteSpace(time)) ReportTime.Text = time;
             // updating is reset before the call so MetalChanged recomputes karat and remainder
             // once, not once per box.
-            updating = false; MetalChanged(null!, null!); SetConnection(true, StringTable.Text133());
+            updating = false; MetalChanged(null!, null!); SetConnection(true, StringTable.GetString133());
         }
 
         void New_Click(object sender, RoutedEventArgs e) => NewReport();
@@ -248,13 +254,13 @@ namespace TunchReportApp
         /// <summary>
         /// A null JSON body yields an empty list.
         /// </summary>
-        public async Task<List<OldReportRecord>> GetBridgeReports(string query = "") => JsonSerializer.Deserialize<List<OldReportRecord>>(await bridgeClient.GetStringAsync($"{StringTable.Text164()}{ftmHost}{StringTable.Text165()}{Uri.EscapeDataString(query)}")) ?? new();
+        public async Task<List<OldReportRecord>> GetBridgeReports(string query = "") => JsonSerializer.Deserialize<List<OldReportRecord>>(await bridgeClient.GetStringAsync($"{StringTable.GetString164()}{ftmHost}{StringTable.GetString165()}{Uri.EscapeDataString(query)}")) ?? new();
         public async Task OpenBridgeReport(OldReportRecord record)
         {
-            var detail = JsonSerializer.Deserialize<BridgeReportDetail>(await bridgeClient.GetStringAsync($"{StringTable.Text164()}{ftmHost}{StringTable.Text175()}{Uri.EscapeDataString(record.Source)}{StringTable.Text176()}{Uri.EscapeDataString(record.FormNo)}"));
+            var detail = JsonSerializer.Deserialize<BridgeReportDetail>(await bridgeClient.GetStringAsync($"{StringTable.GetString164()}{ftmHost}{StringTable.GetString175()}{Uri.EscapeDataString(record.Source)}{StringTable.GetString176()}{Uri.EscapeDataString(record.FormNo)}"));
             // A report with no means cannot fill the form, so it is rejected and nothing is
             // changed.
-            if (detail?.Means is null || detail.Means.Length == 0) throw new InvalidOperationException(StringTable.Text177());
+            if (detail?.Means is null || detail.Means.Length == 0) throw new InvalidOperationException(StringTable.GetString177());
             ApplyOldMeans(record, detail.Means);
             // Must run after ApplyOldMeans, which would otherwise replace the saved date with
             // today.
@@ -263,7 +269,7 @@ namespace TunchReportApp
         public void OpenOldReport(OldReportRecord record)
         {
             var means = OldWinFtmReader.ReadMeans(record);
-            if (means.Length == 0) { SetConnection(false, StringTable.Text134()); return; }
+            if (means.Length == 0) { SetConnection(false, StringTable.GetString134()); return; }
             ApplyOldMeans(record, means);
         }
         void ApplyOldMeans(OldReportRecord record, double[] means)
@@ -272,71 +278,71 @@ namespace TunchReportApp
             Sample.Text = record.Sample; Weight.Text = record.Weight; FormNo.Text = record.FormNo;
             updating = true;
             // All boxes are cleared first, so metals missing from means show 0.
-            foreach (var box in values.Values) box.Text = StringTable.Text42(); Gold.Text = means[0].ToString(StringTable.Text41());
+            foreach (var box in values.Values) box.Text = StringTable.GetString42(); Gold.Text = means[0].ToString(StringTable.GetString41());
             // Index 0 is empty because means[0] goes to Gold. The remaining indexes line up with
             // the entries of means.
-            string[] fields = { StringTable.Text93(), StringTable.Text51(), StringTable.Text52(), StringTable.Text55(), StringTable.Text54(), StringTable.Text53(), StringTable.Text104(), StringTable.Text108(), StringTable.Text110(), StringTable.Text132(), StringTable.Text106(), StringTable.Text116(), StringTable.Text124(), StringTable.Text122(), StringTable.Text102(), StringTable.Text114() };
-            for (int i = 1; i < Math.Min(means.Length, fields.Length); i++) if (values.TryGetValue(fields[i], out var box)) box.Text = means[i].ToString(StringTable.Text42());
+            string[] fields = { StringTable.GetString93(), StringTable.GetString51(), StringTable.GetString52(), StringTable.GetString55(), StringTable.GetString54(), StringTable.GetString53(), StringTable.GetString104(), StringTable.GetString108(), StringTable.GetString110(), StringTable.GetString132(), StringTable.GetString106(), StringTable.GetString116(), StringTable.GetString124(), StringTable.GetString122(), StringTable.GetString102(), StringTable.GetString114() };
+            for (int i = 1; i < Math.Min(means.Length, fields.Length); i++) if (values.TryGetValue(fields[i], out var box)) box.Text = means[i].ToString(StringTable.GetString42());
             // Sums at most the first 16 values, gold included. The total is black within 0.05 of
             // 100 and dark orange otherwise, so it never blocks printing.
-            Karat.Text = (means[0] * .24).ToString(StringTable.Text41()); double total = means.Take(Math.Min(16, means.Length)).Sum();
+            Karat.Text = (means[0] * .24).ToString(StringTable.GetString41()); double total = means.Take(Math.Min(16, means.Length)).Sum();
             // Sets today's date; OpenBridgeReport overwrites it afterwards with the saved date.
-            TotalText.Text = $"{StringTable.Text82()}{total.ToString(StringTable.Text42())}{StringTable.Text83()}"; TotalText.Foreground = Math.Abs(total - 100) < .05 ? Brushes.Black : Brushes.DarkOrange; ReportDate.Text = DateTime.Today.ToString(StringTable.Text44());
-            updating = false; SetConnection(true, $"{StringTable.Text135()}{means.Length}{StringTable.Text136()}");
+            TotalText.Text = $"{StringTable.GetString82()}{total.ToString(StringTable.GetString42())}{StringTable.GetString83()}"; TotalText.Foreground = Math.Abs(total - 100) < .05 ? Brushes.Black : Brushes.DarkOrange; ReportDate.Text = DateTime.Today.ToString(StringTable.GetString44());
+            updating = false; SetConnection(true, $"{StringTable.GetString135()}{means.Length}{StringTable.GetString136()}");
         }
-        public void SetOldReportDate(DateTime? savedAt) { if (!savedAt.HasValue) return; ReportDate.Text = savedAt.Value.ToString(StringTable.Text44()); ReportTime.Text = savedAt.Value.ToString(StringTable.Text60()); }
+        public void SetOldReportDate(DateTime? savedAt) { if (!savedAt.HasValue) return; ReportDate.Text = savedAt.Value.ToString(StringTable.GetString44()); ReportTime.Text = savedAt.Value.ToString(StringTable.GetString60()); }
         void NewReport()
         {
             updating = true;
-            Customer.Text = StringTable.Text93(); FormNo.Text = StringTable.Text137(); Weight.Text = StringTable.Text42(); Sample.Text = StringTable.Text73(); ReportDate.Text = DateTime.Today.ToString(StringTable.Text44()); ReportTime.Text = DateTime.Now.ToString(StringTable.Text60());
-            Gold.Text = StringTable.Text138(); foreach (var box in values.Values) box.Text = StringTable.Text42(); updating = false; MetalChanged(null!, null!);
+            Customer.Text = StringTable.GetString93(); FormNo.Text = StringTable.GetString137(); Weight.Text = StringTable.GetString42(); Sample.Text = StringTable.GetString73(); ReportDate.Text = DateTime.Today.ToString(StringTable.GetString44()); ReportTime.Text = DateTime.Now.ToString(StringTable.GetString60());
+            Gold.Text = StringTable.GetString138(); foreach (var box in values.Values) box.Text = StringTable.GetString42(); updating = false; MetalChanged(null!, null!);
         }
         void LoadPrinters()
         {
-            PrinterSelector.Items.Clear(); PrinterSelector.Items.Add(StringTable.Text139());
+            PrinterSelector.Items.Clear(); PrinterSelector.Items.Add(StringTable.GetString139());
             try { using var server = new LocalPrintServer(); foreach (var queue in server.GetPrintQueues().OrderBy(p => p.Name)) PrinterSelector.Items.Add(queue.Name); } catch { }
             PrinterSelector.SelectedIndex = 0;
         }
         async void PrintDestination_Changed(object sender, SelectionChangedEventArgs e)
         {
             if (!IsLoaded) return;
-            if ((PrintDestination.SelectedItem as ComboBoxItem)?.Tag?.ToString() == StringTable.Text85()) await LoadBridgePrinters(); else LoadPrinters();
+            if ((PrintDestination.SelectedItem as ComboBoxItem)?.Tag?.ToString() == StringTable.GetString85()) await LoadBridgePrinters(); else LoadPrinters();
         }
         async Task LoadBridgePrinters()
         {
-            // Item 0 is the Text139 placeholder that selects the default printer, so the count
+            // Item 0 is the GetString139 placeholder that selects the default printer, so the count
             // shown below excludes it.
-            PrinterSelector.Items.Clear(); PrinterSelector.Items.Add(StringTable.Text139()); PrinterSelector.SelectedIndex = 0;
-            if (!bridgeMode) { SetConnection(false, StringTable.Text166()); return; }
+            PrinterSelector.Items.Clear(); PrinterSelector.Items.Add(StringTable.GetString139()); PrinterSelector.SelectedIndex = 0;
+            if (!bridgeMode) { SetConnection(false, StringTable.GetString166()); return; }
             try
             {
-                using var request = new HttpRequestMessage(HttpMethod.Get, $"{StringTable.Text164()}{ftmHost}{StringTable.Text167()}"); request.Headers.Add(StringTable.Text168(), BridgeAccessKey.Text.Trim());
+                using var request = new HttpRequestMessage(HttpMethod.Get, $"{StringTable.GetString164()}{ftmHost}{StringTable.GetString167()}"); request.Headers.Add(StringTable.GetString168(), BridgeAccessKey.Text.Trim());
                 using var response = await bridgeClient.SendAsync(request); using var document = JsonDocument.Parse(await response.Content.ReadAsStringAsync());
-                // The reply must hold Text169 as a true boolean. Otherwise the Text170 message, if
+                // The reply must hold GetString169 as a true boolean. Otherwise the GetString170 message, if
                 // any, becomes the error.
-                if (!document.RootElement.TryGetProperty(StringTable.Text169(), out var ok) || !ok.GetBoolean()) throw new InvalidOperationException(document.RootElement.TryGetProperty(StringTable.Text170(), out var error) ? error.GetString() : StringTable.Text171());
-                foreach (var item in document.RootElement.GetProperty(StringTable.Text172()).EnumerateArray()) { var text = item.GetString(); if (text is not null) PrinterSelector.Items.Add(text); }
-                SetConnection(true, $"{StringTable.Text173()}{PrinterSelector.Items.Count - 1}");
+                if (!document.RootElement.TryGetProperty(StringTable.GetString169(), out var ok) || !ok.GetBoolean()) throw new InvalidOperationException(document.RootElement.TryGetProperty(StringTable.GetString170(), out var error) ? error.GetString() : StringTable.GetString171());
+                foreach (var item in document.RootElement.GetProperty(StringTable.GetString172()).EnumerateArray()) { var text = item.GetString(); if (text is not null) PrinterSelector.Items.Add(text); }
+                SetConnection(true, $"{StringTable.GetString173()}{PrinterSelector.Items.Count - 1}");
             }
-            catch (Exception ex) { SetConnection(false, $"{StringTable.Text174()}{ex.Message}"); }
+            catch (Exception ex) { SetConnection(false, $"{StringTable.GetString174()}{ex.Message}"); }
         }
         async void Print_Click(object sender, RoutedEventArgs e)
         {
             // Blocks printing while the total exceeds 100; F2 goes through this same check.
-            if (TotalText.Foreground == Brushes.Red) { MessageBox.Show(StringTable.Text189(), StringTable.Text190()); return; }
+            if (TotalText.Foreground == Brushes.Red) { MessageBox.Show(StringTable.GetString189(), StringTable.GetString190()); return; }
             var originalBackground = Paper.Background; var originalBorder = Paper.BorderThickness; var originalTotal = TotalText.Visibility;
             // Background, border and total are hidden only for printing and are restored in
             // finally, even when printing fails.
-            try { Paper.Background = Brushes.Transparent; Paper.BorderThickness = new(0); TotalText.Visibility = Visibility.Hidden; if ((PrintDestination.SelectedItem as ComboBoxItem)?.Tag?.ToString() == StringTable.Text85()) await PrintThroughBridge(); else PrintLocally(); }
-            catch (Exception ex) { MessageBox.Show(ex.Message, StringTable.Text191()); }
+            try { Paper.Background = Brushes.Transparent; Paper.BorderThickness = new(0); TotalText.Visibility = Visibility.Hidden; if ((PrintDestination.SelectedItem as ComboBoxItem)?.Tag?.ToString() == StringTable.GetString85()) await PrintThroughBridge(); else PrintLocally(); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, StringTable.GetString191()); }
             finally { TotalText.Visibility = originalTotal; Paper.Background = originalBackground; Paper.BorderThickness = originalBorder; }
         }
         void PrintLocally()
         {
             using var server = new LocalPrintServer();
-            string selected = PrinterSelector.SelectedItem?.ToString() ?? StringTable.Text139();
+            string selected = PrinterSelector.SelectedItem?.ToString() ?? StringTable.GetString139();
             // A blank choice or the placeholder prints to the default queue.
-            var queue = string.IsNullOrWhiteSpace(selected) || selected == StringTable.Text139() ? LocalPrintServer.GetDefaultPrintQueue() : server.GetPrintQueue(selected);
+            var queue = string.IsNullOrWhiteSpace(selected) || selected == StringTable.GetString139() ? LocalPrintServer.GetDefaultPrintQueue() : server.GetPrintQueue(selected);
             var dialog = new PrintDialog { PrintQueue = queue };
             // Millimetres to 1/96-inch units: 80 mm gives about 302.4.
             double widthUnits = N(PaperWidth.Text) * 96 / 25.4;
@@ -346,25 +352,25 @@ namespace TunchReportApp
             // Merging with the queue default lets the driver adjust a size it cannot print.
             var validation = queue.MergeAndValidatePrintTicket(queue.DefaultPrintTicket, dialog.PrintTicket);
             dialog.PrintTicket = validation.ValidatedPrintTicket;
-            dialog.PrintVisual(CreateFittedPrintVisual(dialog.PrintableAreaWidth, dialog.PrintableAreaHeight, N(PrintTopMargin.Text)), StringTable.Text57() + FormNo.Text);
-            SetConnection(true, StringTable.Text140() + queue.Name);
+            dialog.PrintVisual(CreateFittedPrintVisual(dialog.PrintableAreaWidth, dialog.PrintableAreaHeight, N(PrintTopMargin.Text)), StringTable.GetString57() + FormNo.Text);
+            SetConnection(true, StringTable.GetString140() + queue.Name);
         }
         async Task PrintThroughBridge()
         {
-            if (!bridgeMode) throw new InvalidOperationException(StringTable.Text178());
-            if (string.IsNullOrWhiteSpace(BridgeAccessKey.Text)) throw new InvalidOperationException(StringTable.Text179());
+            if (!bridgeMode) throw new InvalidOperationException(StringTable.GetString178());
+            if (string.IsNullOrWhiteSpace(BridgeAccessKey.Text)) throw new InvalidOperationException(StringTable.GetString179());
             // Renders Paper at 96 dpi at its on-screen size, at least 1 px each way.
             var bitmap = new RenderTargetBitmap(Math.Max(1, (int)Math.Ceiling(Paper.ActualWidth)), Math.Max(1, (int)Math.Ceiling(Paper.ActualHeight)), 96, 96, PixelFormats.Pbgra32);
             bitmap.Render(Paper);
             var encoder = new PngBitmapEncoder(); encoder.Frames.Add(BitmapFrame.Create(bitmap));
             using var stream = new MemoryStream(); encoder.Save(stream);
             // Paper sizes and margin are sent in millimetres, unconverted.
-            var payload = new Dictionary<string, object> { [StringTable.Text180()] = PrinterSelector.SelectedItem?.ToString() ?? StringTable.Text139(), [StringTable.Text181()] = N(PaperWidth.Text), [StringTable.Text182()] = N(PaperHeight.Text), [StringTable.Text183()] = N(PrintTopMargin.Text), [StringTable.Text184()] = Convert.ToBase64String(stream.ToArray()) };
-            using var content = new StringContent(JsonSerializer.Serialize(payload), System.Text.Encoding.UTF8, StringTable.Text185());
-            using var request = new HttpRequestMessage(HttpMethod.Post, $"{StringTable.Text164()}{ftmHost}{StringTable.Text186()}"); request.Content = content; request.Headers.Add(StringTable.Text168(), BridgeAccessKey.Text.Trim());
+            var payload = new Dictionary<string, object> { [StringTable.GetString180()] = PrinterSelector.SelectedItem?.ToString() ?? StringTable.GetString139(), [StringTable.GetString181()] = N(PaperWidth.Text), [StringTable.GetString182()] = N(PaperHeight.Text), [StringTable.GetString183()] = N(PrintTopMargin.Text), [StringTable.GetString184()] = Convert.ToBase64String(stream.ToArray()) };
+            using var content = new StringContent(JsonSerializer.Serialize(payload), System.Text.Encoding.UTF8, StringTable.GetString185());
+            using var request = new HttpRequestMessage(HttpMethod.Post, $"{StringTable.GetString164()}{ftmHost}{StringTable.GetString186()}"); request.Content = content; request.Headers.Add(StringTable.GetString168(), BridgeAccessKey.Text.Trim());
             using var response = await bridgeClient.SendAsync(request); using var document = JsonDocument.Parse(await response.Content.ReadAsStringAsync());
-            if (!document.RootElement.TryGetProperty(StringTable.Text169(), out var ok) || !ok.GetBoolean()) throw new InvalidOperationException(document.RootElement.TryGetProperty(StringTable.Text170(), out var error) ? error.GetString() : StringTable.Text187());
-            SetConnection(true, StringTable.Text188());
+            if (!document.RootElement.TryGetProperty(StringTable.GetString169(), out var ok) || !ok.GetBoolean()) throw new InvalidOperationException(document.RootElement.TryGetProperty(StringTable.GetString170(), out var error) ? error.GetString() : StringTable.GetString187());
+            SetConnection(true, StringTable.GetString188());
         }
         DrawingVisual CreateFittedPrintVisual(double printableWidth, double printableHeight, double topMarginMm)
         {
