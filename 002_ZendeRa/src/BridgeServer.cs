@@ -83,6 +83,9 @@ public sealed class BridgeServer : IDisposable
                     ["ok"] = true, ["service"] = "示例诊所检验报告 Windows 打印桥", ["folder"] = _folder, ["port"] = _port
                 };
             }
+            else if ((route.StartsWith(StringTable.GetString165(), StringComparison.OrdinalIgnoreCase) || route.StartsWith(StringTable.GetString175(), StringComparison.OrdinalIgnoreCase)) && !Authorized(headers, _accessKey)) {
+                payload = new Dictionary<string, object?> { ["ok"] = false, ["error"] = "打印访问密钥不正确。" };
+            }
             else if (route.StartsWith(StringTable.GetString165(), StringComparison.OrdinalIgnoreCase)) {
                 string key = Uri.UnescapeDataString(route[StringTable.GetString165().Length..]);
                 var reports = BridgeData.ReadRecords(_folder).Where(r => string.IsNullOrWhiteSpace(key) ||

@@ -41,9 +41,8 @@ public partial class MainWindow : System.Windows.Window
         // that handler writes nothing.
         AutoStartCheckBox.IsChecked = IsAutoStartEnabled();
         loadingSettings = false;
-        // Auto-start is switched back on at every load when found off, so unchecking it lasts only
-        // until the next launch.
-        if (AutoStartCheckBox.IsChecked != true) SetAutoStart(true);
+        // Auto-start is switched on at the first launch only; once set, the user's choice stays.
+        if (AutoStartCheckBox.IsChecked != true && !IsAutoStartChosen()) SetAutoStart(true);
         if (startHidden) Hide();
         IpLabel.Text = LocalIp();
         UrlLabel.Text = "http://" + IpLabel.Text + ":47821/";
@@ -71,24 +70,25 @@ public partial class MainWindow : System.Windows.Window
         key!.SetValue("FileMakerFolder", value);
         CountLabel.Text = BridgeData.ReadRecords(value).Count.ToString();
     }
-    void Start()
+    async void Start()
     {
         // Does nothing without a folder or while a server exists, so repeated clicks never start a
         // second one.
         if (folder is null || server is not null) return;
         try
         {
-            // RunAsync is not awaited, so the catch sees only exceptions thrown before it returns
-            // its task.
-            cancel = new CancellationTokenSource(); server = new BridgeServer(folder, 47821, accessKey); server.RunAsync(cancel.Token);
+            // RunAsync is awaited after the window shows it running, so the catch also sees a server
+            // that fails, such as one whose port is in use.
+            cancel = new CancellationTokenSource(); server = new BridgeServer(folder, 47821, accessKey); var run = server.RunAsync(cancel.Token);
             SetRunning(true); MessageLabel.Text = "Bridge is running. Keep this window open to stay connected.";
+            await run;
         }
         catch (Exception error) { server = null; SetRunning(false); MessageLabel.Text = error.Message; }
     }
     void Stop()
     {
         // Cancel is signalled before Dispose. Both fields are cleared so Start can run again.
-        cancel?.Cancel(); server?.Dispose(); cancel = null; server = null; SetRunning(false);
+        cancel?.Cancel(); server?.Dispose(); cancel?.Dispose(); cancel = null; server = null; SetRunning(false);
     }
     void SetRunning(bool running)
     {
@@ -129,6 +129,7 @@ public partial class MainWindow : System.Windows.Window
         allowExit = true; Stop(); trayIcon.Visible = false; trayIcon.Dispose(); Close(); System.Windows.Application.Current.Shutdown();
     }
     static bool IsAutoStartEnabled() { using var key = Registry.CurrentUser.OpenSubKey(RunPath); return key?.GetValue(RunValue) is not null; }
+    static bool IsAutoStartChosen() { using var key = Registry.CurrentUser.OpenSubKey(SettingsPath); return key?.GetValue("AutoStart") is not null; }
     void SetAutoStart(bool enabled)
     {
         try
@@ -138,6 +139,8 @@ public partial class MainWindow : System.Windows.Window
             // go straight to the tray.
             if (enabled) { var path = Environment.ProcessPath ?? Process.GetCurrentProcess().MainModule?.FileName; if (!string.IsNullOrWhiteSpace(path)) key!.SetValue(RunValue, "\"" + path + "\" --start-hidden"); AutoStartCheckBox.IsChecked = true; }
             else key!.DeleteValue(RunValue, false);
+            using var settings = Registry.CurrentUser.CreateSubKey(SettingsPath);
+            settings!.SetValue("AutoStart", enabled ? 1 : 0);
         }
         catch (Exception error) { MessageLabel.Text = "Could not change startup setting: " + error.Message; }
     }

@@ -119,17 +119,18 @@ namespace TunchReportApp
             // becomes about 793.7.
             double wPx = ParseDouble(PaperWidthBox.Text) * 96 / 25.4;
             double hPx = ParseDouble(PaperHeightBox.Text) * 96 / 25.4;
+            // The white preview background is cleared for printing and put back afterwards, even
+            // when printing fails.
+            var old = PreviewBorder.Background;
             try
             {
                 dlg.PrintTicket.PageMediaSize = new PageMediaSize(wPx, hPx);
                 dlg.PrintTicket.PageOrientation = PageOrientation.Portrait;
-                // The white preview background is cleared for printing and put back afterwards.
-                var old = PreviewBorder.Background;
                 PreviewBorder.Background = Brushes.Transparent;
                 dlg.PrintVisual(PreviewBorder, "Tunch Report " + ReporterBox.Text);
-                PreviewBorder.Background = old;
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "Print error"); }
+            finally { PreviewBorder.Background = old; }
         }
     }
 }

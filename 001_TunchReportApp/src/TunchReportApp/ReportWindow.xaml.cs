@@ -31,6 +31,10 @@ namespace TunchReportApp
         /// This 30 s timeout applies to every bridge request.
         /// </summary>
         readonly HttpClient bridgeClient = new() { Timeout = TimeSpan.FromSeconds(30) };
+        /// <summary>
+        /// True while Print_Click waits for a print, so F2 or a second click cannot start another.
+        /// </summary>
+        bool printing;
         public ReportWindow()
         {
             InitializeComponent();
@@ -254,10 +258,10 @@ namespace TunchReportApp
         /// <summary>
         /// A null JSON body yields an empty list.
         /// </summary>
-        public async Task<List<OldReportRecord>> GetBridgeReports(string query = "") => JsonSerializer.Deserialize<List<OldReportRecord>>(await bridgeClient.GetStringAsync($"{StringTable.GetString164()}{ftmHost}{StringTable.GetString165()}{Uri.EscapeDataString(query)}")) ?? new();
+        public async Task<List<OldReportRecord>> GetBridgeReports(string query = "") => JsonSerializer.Deserialize<List<OldReportRecord>>(await GetFromBridge($"{StringTable.GetString165()}{Uri.EscapeDataString(query)}")) ?? new();
         public async Task OpenBridgeReport(OldReportRecord record)
         {
-            var detail = JsonSerializer.Deserialize<BridgeReportDetail>(await bridgeClient.GetStringAsync($"{StringTable.GetString164()}{ftmHost}{StringTable.GetString175()}{Uri.EscapeDataString(record.Source)}{StringTable.GetString176()}{Uri.EscapeDataString(record.FormNo)}"));
+            var detail = JsonSerializer.Deserialize<BridgeReportDetail>(await GetFromBridge($"{StringTable.GetString175()}{Uri.EscapeDataString(record.Source)}{StringTable.GetString176()}{Uri.EscapeDataString(record.FormNo)}"));
             // A report with no means cannot fill the form, so it is rejected and nothing is
             // changed.
             if (detail?.Means is null || detail.Means.Length == 0) throw new InvalidOperationException(StringTable.GetString177());
@@ -265,6 +269,14 @@ namespace TunchReportApp
             // Must run after ApplyOldMeans, which would otherwise replace the saved date with
             // today.
             if (detail.Report.Date.HasValue) SetOldReportDate(detail.Report.Date);
+        }
+        /// <summary>
+        /// Reports, like printers and printing, are served only with the bridge's access key.
+        /// </summary>
+        async Task<string> GetFromBridge(string route)
+        {
+            using var request = new HttpRequestMessage(HttpMethod.Get, $"{StringTable.GetString164()}{ftmHost}{route}"); request.Headers.Add(StringTable.GetString168(), BridgeAccessKey.Text.Trim());
+            using var response = await bridgeClient.SendAsync(request); response.EnsureSuccessStatusCode(); return await response.Content.ReadAsStringAsync();
         }
         public void OpenOldReport(OldReportRecord record)
         {
@@ -330,12 +342,13 @@ namespace TunchReportApp
         {
             // Blocks printing while the total exceeds 100; F2 goes through this same check.
             if (TotalText.Foreground == Brushes.Red) { MessageBox.Show(StringTable.GetString189(), StringTable.GetString190()); return; }
+            if (printing) return; printing = true;
             var originalBackground = Paper.Background; var originalBorder = Paper.BorderThickness; var originalTotal = TotalText.Visibility;
             // Background, border and total are hidden only for printing and are restored in
             // finally, even when printing fails.
             try { Paper.Background = Brushes.Transparent; Paper.BorderThickness = new(0); TotalText.Visibility = Visibility.Hidden; if ((PrintDestination.SelectedItem as ComboBoxItem)?.Tag?.ToString() == StringTable.GetString85()) await PrintThroughBridge(); else PrintLocally(); }
             catch (Exception ex) { MessageBox.Show(ex.Message, StringTable.GetString191()); }
-            finally { TotalText.Visibility = originalTotal; Paper.Background = originalBackground; Paper.BorderThickness = originalBorder; }
+            finally { TotalText.Visibility = originalTotal; Paper.Background = originalBackground; Paper.BorderThickness = originalBorder; printing = false; }
         }
         void PrintLocally()
         {

@@ -48,11 +48,15 @@ public class BridgeServerTests : IClassFixture<BridgeFixture>, IDisposable
 
     static string Url(string route) => $"{StringTable.GetString164()}127.0.0.1{route}";
 
+    static string ReportsRoute(string query) => StringTable.GetString165() + Uri.EscapeDataString(query);
+
+    static string ReportRoute(string source, string formNo) => $"{StringTable.GetString175()}{Uri.EscapeDataString(source)}{StringTable.GetString176()}{Uri.EscapeDataString(formNo)}";
+
     async Task<List<OldReportRecord>> GetReports(string query) =>
-        JsonSerializer.Deserialize<List<OldReportRecord>>(await client.GetStringAsync(Url(StringTable.GetString165() + Uri.EscapeDataString(query)))) ?? new();
+        (await Send(HttpMethod.Get, ReportsRoute(query), BridgeFixture.Key)).Deserialize<List<OldReportRecord>>() ?? new();
 
     async Task<BridgeReportDetail?> GetReport(string source, string formNo) =>
-        JsonSerializer.Deserialize<BridgeReportDetail>(await client.GetStringAsync(Url($"{StringTable.GetString175()}{Uri.EscapeDataString(source)}{StringTable.GetString176()}{Uri.EscapeDataString(formNo)}")));
+        (await Send(HttpMethod.Get, ReportRoute(source, formNo), BridgeFixture.Key)).Deserialize<BridgeReportDetail>();
 
     async Task<JsonElement> Send(HttpMethod method, string route, string key, object? job = null)
     {
@@ -99,8 +103,10 @@ public class BridgeServerTests : IClassFixture<BridgeFixture>, IDisposable
     }
 
     [Fact]
-    public async Task PrintersAndPrintRefuseAMissingOrWrongKey()
+    public async Task ReportsPrintersAndPrintRefuseAMissingOrWrongKey()
     {
+        foreach (var route in new[] { ReportsRoute(""), ReportRoute(WinFtmFiles.ReportFile("3"), "21") })
+            Assert.True((await Send(HttpMethod.Get, route, "wrong-key")).TryGetProperty(StringTable.GetString170(), out _));
         var printers = await Send(HttpMethod.Get, StringTable.GetString167(), "");
         Assert.False(Ok(printers));
         Assert.True(printers.TryGetProperty(StringTable.GetString170(), out _));
