@@ -271,7 +271,7 @@ namespace TunchReportApp
             if (detail.Report.Date.HasValue) SetOldReportDate(detail.Report.Date);
         }
         /// <summary>
-        /// Reports, like printers and printing, are served only with the bridge's access key.
+        /// Reports and printers, like printing, are served only with the bridge's access key.
         /// </summary>
         async Task<string> GetFromBridge(string route)
         {
@@ -328,8 +328,7 @@ namespace TunchReportApp
             if (!bridgeMode) { SetConnection(false, StringTable.GetString166()); return; }
             try
             {
-                using var request = new HttpRequestMessage(HttpMethod.Get, $"{StringTable.GetString164()}{ftmHost}{StringTable.GetString167()}"); request.Headers.Add(StringTable.GetString168(), BridgeAccessKey.Text.Trim());
-                using var response = await bridgeClient.SendAsync(request); using var document = JsonDocument.Parse(await response.Content.ReadAsStringAsync());
+                using var document = JsonDocument.Parse(await GetFromBridge(StringTable.GetString167()));
                 // The reply must hold GetString169 as a true boolean. Otherwise the GetString170 message, if
                 // any, becomes the error.
                 if (!document.RootElement.TryGetProperty(StringTable.GetString169(), out var ok) || !ok.GetBoolean()) throw new InvalidOperationException(document.RootElement.TryGetProperty(StringTable.GetString170(), out var error) ? error.GetString() : StringTable.GetString171());
