@@ -56,7 +56,7 @@ namespace TunchReportApp
         /// Parses with the invariant culture only, so "12,5" gives 0. Negative or unparseable input
         /// also gives 0.
         /// </summary>
-        static double N(string s) => double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var n) ? Math.Max(0, n) : 0;
+        static double ParseDouble(string s) => double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var n) ? Math.Max(0, n) : 0;
         void BuildMetals()
         {
             MetalsGrid.Children.Clear();
@@ -66,7 +66,7 @@ namespace TunchReportApp
             {
                 // For example, i = 9 gives pair 1 and row 2, with the label in column 2 and the
                 // input in column 3.
-                int col = i / 7, row = i % 7, visualColumn = col * 2;
+                int pair = i / 7, row = i % 7, visualColumn = pair * 2;
                 var label = new Border { BorderBrush = Brushes.Gray, BorderThickness = new(.5), Padding = new(7), Child = new TextBlock { Text = Names[i], FontSize = 12, FontWeight = FontWeights.Normal, VerticalAlignment = VerticalAlignment.Center } };
                 var input = new TextBox { Text = StringTable.GetString42(), FontSize = 12, FontWeight = FontWeights.Normal, Style = (Style)FindResource(StringTable.GetString81()), Tag = Names[i] };
                 input.TextChanged += MetalChanged;
@@ -86,15 +86,15 @@ namespace TunchReportApp
             if (updating || !IsLoaded || values.Count == 0) return;
             updating = true;
             // Gold is capped at 100, and karat is gold × 0.24, so 75 gives 18.
-            double other = Math.Min(100, N(Gold.Text));
-            Karat.Text = (other * .24).ToString(StringTable.GetString41());
-            double total = values.Where(p => p.Key != StringTable.GetString52()).Sum(p => N(p.Value.Text));
+            double gold = Math.Min(100, ParseDouble(Gold.Text));
+            Karat.Text = (gold * .24).ToString(StringTable.GetString41());
+            double total = values.Where(p => p.Key != StringTable.GetString52()).Sum(p => ParseDouble(p.Value.Text));
             // The GetString52 box absorbs whatever brings the total to 100 and never goes below 0. With
             // gold 75 and others 20 it shows 5. With others 30 it shows 0, the sum is 105 and the
             // total turns red.
-            double remaining = Math.Max(0, 100 - other - total);
+            double remaining = Math.Max(0, 100 - gold - total);
             values[StringTable.GetString52()].Text = remaining.ToString(StringTable.GetString42());
-            double sum = other + total + remaining;
+            double sum = gold + total + remaining;
             TotalText.Text = $"{StringTable.GetString82()}{sum.ToString(StringTable.GetString42())}{StringTable.GetString83()}";
             // The small tolerance absorbs floating-point rounding. A red total blocks printing in
             // Print_Click.
@@ -241,7 +241,7 @@ namespace TunchReportApp
                 // Field names are upper-cased and stripped of GetString83 before mapping. A name that
                 // maps to GetString95 goes to the Gold box, and unknown names are ignored.
                 string key = result[i].Field.Trim().ToUpperInvariant().Replace(StringTable.GetString83(), StringTable.GetString93()); if (map.TryGetValue(key, out var mapped)) key = mapped;
-                if (key == StringTable.GetString95()) Gold.Text = N(result[i].Value).ToString(StringTable.GetString42()); else if (values.TryGetValue(key, out var box)) box.Text = N(result[i].Value).ToString(StringTable.GetString42());
+                if (key == StringTable.GetString95()) Gold.Text = ParseDouble(result[i].Value).ToString(StringTable.GetString42()); else if (values.TryGetValue(key, out var box)) box.Text = ParseDouble(result[i].Value).ToString(StringTable.GetString42());
             }
             string date = result.FirstOrDefault(x => x.Field.Equals(StringTable.GetString162(), StringComparison.OrdinalIgnoreCase)).Value, time = result.FirstOrDefault(x => x.Field.Equals(StringTable.GetString163(), StringComparison.OrdinalIgnoreCase)).Value;
             if (!string.IsNullOrWhiteSpace(date)) ReportDate.Text = date; if (!string.IsNullOrWhiteSpace(time)) ReportTime.Text = time;
@@ -357,14 +357,14 @@ namespace TunchReportApp
             var queue = string.IsNullOrWhiteSpace(selected) || selected == StringTable.GetString139() ? LocalPrintServer.GetDefaultPrintQueue() : server.GetPrintQueue(selected);
             var dialog = new PrintDialog { PrintQueue = queue };
             // Millimetres to 1/96-inch units: 80 mm gives about 302.4.
-            double widthUnits = N(PaperWidth.Text) * 96 / 25.4;
-            double heightUnits = N(PaperHeight.Text) * 96 / 25.4;
+            double widthUnits = ParseDouble(PaperWidth.Text) * 96 / 25.4;
+            double heightUnits = ParseDouble(PaperHeight.Text) * 96 / 25.4;
             dialog.PrintTicket.PageMediaSize = new PageMediaSize(widthUnits, heightUnits);
             dialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
             // Merging with the queue default lets the driver adjust a size it cannot print.
             var validation = queue.MergeAndValidatePrintTicket(queue.DefaultPrintTicket, dialog.PrintTicket);
             dialog.PrintTicket = validation.ValidatedPrintTicket;
-            dialog.PrintVisual(CreateFittedPrintVisual(dialog.PrintableAreaWidth, dialog.PrintableAreaHeight, N(PrintTopMargin.Text)), StringTable.GetString57() + FormNo.Text);
+            dialog.PrintVisual(CreateFittedPrintVisual(dialog.PrintableAreaWidth, dialog.PrintableAreaHeight, ParseDouble(PrintTopMargin.Text)), StringTable.GetString57() + FormNo.Text);
             SetConnection(true, StringTable.GetString140() + queue.Name);
         }
         async Task PrintThroughBridge()
@@ -377,7 +377,7 @@ namespace TunchReportApp
             var encoder = new PngBitmapEncoder(); encoder.Frames.Add(BitmapFrame.Create(bitmap));
             using var stream = new MemoryStream(); encoder.Save(stream);
             // Paper sizes and margin are sent in millimetres, unconverted.
-            var payload = new Dictionary<string, object> { [StringTable.GetString180()] = PrinterSelector.SelectedItem?.ToString() ?? StringTable.GetString139(), [StringTable.GetString181()] = N(PaperWidth.Text), [StringTable.GetString182()] = N(PaperHeight.Text), [StringTable.GetString183()] = N(PrintTopMargin.Text), [StringTable.GetString184()] = Convert.ToBase64String(stream.ToArray()) };
+            var payload = new Dictionary<string, object> { [StringTable.GetString180()] = PrinterSelector.SelectedItem?.ToString() ?? StringTable.GetString139(), [StringTable.GetString181()] = ParseDouble(PaperWidth.Text), [StringTable.GetString182()] = ParseDouble(PaperHeight.Text), [StringTable.GetString183()] = ParseDouble(PrintTopMargin.Text), [StringTable.GetString184()] = Convert.ToBase64String(stream.ToArray()) };
             using var content = new StringContent(JsonSerializer.Serialize(payload), System.Text.Encoding.UTF8, StringTable.GetString185());
             using var request = new HttpRequestMessage(HttpMethod.Post, $"{StringTable.GetString164()}{ftmHost}{StringTable.GetString186()}"); request.Content = content; request.Headers.Add(StringTable.GetString168(), BridgeAccessKey.Text.Trim());
             using var response = await bridgeClient.SendAsync(request); using var document = JsonDocument.Parse(await response.Content.ReadAsStringAsync());
