@@ -88,10 +88,9 @@ public sealed class BridgeServer : IDisposable
             }
             else if (route.StartsWith(StringTable.GetString165(), StringComparison.OrdinalIgnoreCase)) {
                 string key = Uri.UnescapeDataString(route[StringTable.GetString165().Length..]);
-                var reports = BridgeData.ReadRecords(_folder).Where(r => string.IsNullOrWhiteSpace(key) ||
+                payload = BridgeData.ReadRecords(_folder).Where(r => string.IsNullOrWhiteSpace(key) ||
                     r.Customer.Contains(key, StringComparison.OrdinalIgnoreCase) ||
                     r.FormNo.Contains(key, StringComparison.OrdinalIgnoreCase)).Take(500).ToList();
-                payload = reports;
             }
             else if (route.StartsWith(StringTable.GetString175(), StringComparison.OrdinalIgnoreCase)) {
                 string[] query = route[StringTable.GetString175().Length..].Split(StringTable.GetString176(), 2);
@@ -127,27 +126,27 @@ public sealed class BridgeServer : IDisposable
     {
         using var payloadDoc = JsonDocument.Parse(json);
         var root = payloadDoc.RootElement;
-        byte[] pdf = Convert.FromBase64String(root.GetProperty(StringTable.GetString184()).GetString() ?? throw new InvalidOperationException("打印数据无效。"));
+        byte[] png = Convert.FromBase64String(root.GetProperty(StringTable.GetString184()).GetString() ?? throw new InvalidOperationException("打印数据无效。"));
         string? printer = root.TryGetProperty(StringTable.GetString180(), out var p) ? p.GetString() : null;
         double width = root.TryGetProperty(StringTable.GetString181(), out var w) ? w.GetDouble() : 210;
         double height = root.TryGetProperty(StringTable.GetString182(), out var h) ? h.GetDouble() : 297;
         double margin = root.TryGetProperty(StringTable.GetString183(), out var m) ? m.GetDouble() : 20;
-        using var ms = new MemoryStream(pdf);
+        using var ms = new MemoryStream(png);
         using Image img = Image.FromStream(ms);
         using var doc = new PrintDocument { PrintController = new StandardPrintController() };
         if (!string.IsNullOrWhiteSpace(printer) && !printer.Equals(StringTable.GetString139(), StringComparison.OrdinalIgnoreCase)) { doc.PrinterSettings.PrinterName = printer; if (!doc.PrinterSettings.IsValid) throw new InvalidOperationException("指定打印机不可用。"); }
         doc.DefaultPageSettings.Landscape = false;
         doc.DefaultPageSettings.PaperSize = new PaperSize("FTM-A4", ToHundredths(width), ToHundredths(height));
         doc.PrintPage += (_, e) => {
-            int marginPx = ToHundredths(4);
-            int topPx = ToHundredths(margin);
-            int usableWidth = Math.Max(1, e.PageBounds.Width - marginPx * 2);
-            int usableHeight = Math.Max(1, e.PageBounds.Height - topPx - marginPx);
+            int sideMargin = ToHundredths(4);
+            int topMargin = ToHundredths(margin);
+            int usableWidth = Math.Max(1, e.PageBounds.Width - sideMargin * 2);
+            int usableHeight = Math.Max(1, e.PageBounds.Height - topMargin - sideMargin);
             double scale = Math.Min((double)usableWidth / img.Width, (double)usableHeight / img.Height);
             int outputWidth = (int)Math.Round(img.Width * scale);
             int outputHeight = (int)Math.Round(img.Height * scale);
-            int x = marginPx + (usableWidth - outputWidth) / 2;
-            e.Graphics?.DrawImage(img, x, topPx, outputWidth, outputHeight);
+            int x = sideMargin + (usableWidth - outputWidth) / 2;
+            e.Graphics?.DrawImage(img, x, topMargin, outputWidth, outputHeight);
             e.HasMorePages = false;
         };
         doc.Print();
