@@ -83,14 +83,13 @@ public sealed class BridgeServer : IDisposable
                     ["ok"] = true, ["service"] = "示例诊所检验报告 Windows 打印桥", ["folder"] = _folder, ["port"] = _port
                 };
             }
-            else if ((route.StartsWith(StringTable.GetString165(), StringComparison.OrdinalIgnoreCase) || route.StartsWith(StringTable.GetString175(), StringComparison.OrdinalIgnoreCase)) && !Authorized(headers, _accessKey)) {
+            // Every route but the health check wants the access key.
+            else if (!Authorized(headers, _accessKey)) {
                 payload = new Dictionary<string, object?> { ["ok"] = false, ["error"] = "打印访问密钥不正确。" };
             }
             else if (route.StartsWith(StringTable.GetString165(), StringComparison.OrdinalIgnoreCase)) {
                 string key = Uri.UnescapeDataString(route[StringTable.GetString165().Length..]);
-                payload = BridgeData.ReadRecords(_folder).Where(r => string.IsNullOrWhiteSpace(key) ||
-                    r.Customer.Contains(key, StringComparison.OrdinalIgnoreCase) ||
-                    r.FormNo.Contains(key, StringComparison.OrdinalIgnoreCase)).Take(500).ToList();
+                payload = BridgeData.ReadRecords(_folder).Where(r => r.Matches(key)).Take(500).ToList();
             }
             else if (route.StartsWith(StringTable.GetString175(), StringComparison.OrdinalIgnoreCase)) {
                 string[] query = route[StringTable.GetString175().Length..].Split(StringTable.GetString176(), 2);
@@ -98,12 +97,10 @@ public sealed class BridgeServer : IDisposable
                 payload = detail ?? (object)new Dictionary<string, object?> { ["error"] = "报告不存在。" };
             }
             else if (route.Equals(StringTable.GetString167(), StringComparison.OrdinalIgnoreCase)) {
-                if (!Authorized(headers, _accessKey)) payload = new Dictionary<string, object?> { ["ok"] = false, ["error"] = "打印访问密钥不正确。" };
-                else payload = new Dictionary<string, object?> { ["ok"] = true, ["printers"] = PrinterSettings.InstalledPrinters.Cast<string>().OrderBy(x => x).ToArray() };
+                payload = new Dictionary<string, object?> { ["ok"] = true, ["printers"] = PrinterSettings.InstalledPrinters.Cast<string>().OrderBy(x => x).ToArray() };
             }
             else if (route.Equals(StringTable.GetString186(), StringComparison.OrdinalIgnoreCase) && method.Equals("POST", StringComparison.OrdinalIgnoreCase)) {
-                if (!Authorized(headers, _accessKey)) payload = new Dictionary<string, object?> { ["ok"] = false, ["error"] = "打印访问密钥不正确。" };
-                else { Print(body); payload = new Dictionary<string, object?> { ["ok"] = true, ["message"] = "已发送到 Windows 打印队列。" }; }
+                Print(body); payload = new Dictionary<string, object?> { ["ok"] = true, ["message"] = "已发送到 Windows 打印队列。" };
             }
             else {
                 payload = new Dictionary<string, object?> { ["error"] = "不支持的请求。" };

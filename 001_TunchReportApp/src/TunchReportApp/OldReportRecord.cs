@@ -12,5 +12,13 @@ namespace TunchReportApp
         string Weight,
         string Source,
         DateTime? Date = null
-    );
+    )
+    {
+        /// <summary>
+        /// The old reports' search, here and on the bridge: a blank text matches every record,
+        /// otherwise the customer or the form number must hold it, in any case.
+        /// </summary>
+        public bool Matches(string search) => string.IsNullOrWhiteSpace(search) ||
+            Customer.Contains(search, StringComparison.OrdinalIgnoreCase) || FormNo.Contains(search, StringComparison.OrdinalIgnoreCase);
+    }
 }

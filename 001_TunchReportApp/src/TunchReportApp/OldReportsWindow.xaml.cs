@@ -37,8 +37,7 @@ namespace TunchReportApp
                         if (!LocalWinFtmFolder.IsValid(dialog.FolderName)) { MessageBox.Show(StringTable.GetString32(), StringTable.GetString159()); return; }
                         LocalWinFtmFolder.Set(folder = dialog.FolderName);
                     }
-                    // The same filter as the bridge's.
-                    records = OldWinFtmReader.ReadRecords(folder).Where(r => r.Customer.Contains(search, StringComparison.OrdinalIgnoreCase) || r.FormNo.Contains(search, StringComparison.OrdinalIgnoreCase)).ToList();
+                    records = OldWinFtmReader.ReadRecords(folder).Where(r => r.Matches(search)).ToList();
                 }
                 Reports.ItemsSource = records;
                 Status.Text = records.Count + StringTable.GetString155();
